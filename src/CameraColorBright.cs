@@ -2,11 +2,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-public class CameraColor : MonoBehaviour {
+public class CameraColorBright : MonoBehaviour {
 
     GradientManager gm;
     PauseController pauCon;
-    bool showFPS;
+    public bool showFPS;
+    public bool altTexture;
     float deltaTime;
     string[] scene;
 

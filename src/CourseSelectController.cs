@@ -212,9 +212,9 @@ public class CourseSelectController : MonoBehaviour
 				gameScoreText.text = "score    " + gameScore;
 			}
 		} else if (msm.gameMode == 5) {
-			if (gameScore == 0 && !ObscuredPrefs.HasKey ("bestScoreBoost1")) {
+			if (gameScore == 0 && !ObscuredPrefs.HasKey ("bestBoostScore1")) {
 				gameScoreText.text = "score    -";
-			} else if (gameScore == 0 && ObscuredPrefs.HasKey ("bestScoreBoost1")) {
+			} else if (gameScore == 0 && ObscuredPrefs.HasKey ("bestBoostScore1")) {
 				gameScoreText.text = "score    par";
 			} else if (gameScore > 0) {
 				gameScoreText.text = "score    +" + gameScore;

@@ -48,15 +48,12 @@ public class RestartManager : MonoBehaviour {
         gameMaxAllowed = 3;
         inGame = false;
 
-        // Runs before msm is looked up below, so a game scene reaching the in-game branch here
-        // would dereference a null msm.
-        UpdateRestartCount();
-        SetCurrentGameAmount();
-
-
         sndMan = FindObjectOfType(typeof(SoundManager)) as SoundManager;
         msm = FindObjectOfType(typeof(MySceneManager)) as MySceneManager;
         tm = FindObjectOfType(typeof(ThemeManager)) as ThemeManager;
+
+        UpdateRestartCount();
+        SetCurrentGameAmount();
 
     }
 

@@ -100,9 +100,15 @@ namespace UnityEngine {
                 {
                     bool wasAwake = c.awoken;
                     if (!wasAwake) { c.awoken = true; Call(c, "Awake"); }
-                    if (c is Behaviour b && b.isActiveAndEnabled) Call(c, "OnEnable");
+                    if (c is Behaviour b && b.isActiveAndEnabled && !b.onEnabled) Enable(b, true);
                 }
             }
+        }
+
+        internal static void Enable(Behaviour b, bool on)
+        {
+            b.onEnabled = on;
+            Call(b, on ? "OnEnable" : "OnDisable");
         }
 
         static void Collect(GameObject go, List<GameObject> into)
@@ -153,7 +159,7 @@ namespace UnityEngine {
                     {
                         foreach (Component c in g.components)
                         {
-                            if (c is Behaviour b && b.isActiveAndEnabled) Call(b, "OnDisable");
+                            if (c is Behaviour b && b.isActiveAndEnabled) Enable(b, false);
                             if (c.awoken) Call(c, "OnDestroy");
                         }
                     }
@@ -167,7 +173,7 @@ namespace UnityEngine {
                 }
                 else if (o is Component c && !(c is Transform))
                 {
-                    if (c is Behaviour b && b.isActiveAndEnabled) Call(b, "OnDisable");
+                    if (c is Behaviour b && b.isActiveAndEnabled) Enable(b, false);
                     c.destroyed = true;
                     c.gameObject.components.Remove(c);
                 }

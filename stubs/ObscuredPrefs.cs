@@ -17,6 +17,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes {
         public static void SetFloat(string key, float value) { PlayerPrefs.SetFloat(key, value); }
 
         public static string GetString(string key, string defaultValue = "") { return PlayerPrefs.GetString(key, defaultValue); }
+        public static void SetString(string key, string value) { PlayerPrefs.SetString(key, value); }
 
         public static bool GetBool(string key, bool defaultValue = false) {
             return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;

@@ -43,6 +43,7 @@ namespace UnityEngine {
 
     public class SpriteRenderer : Renderer {
         public Sprite sprite;
+        public bool flipX;
         public Color color = Color.white;
     }
 

@@ -82,7 +82,7 @@ namespace UnityEngine {
             activeSelfField = value;
             if (template) return;
             if (value) Engine.Wake(this);
-            else foreach (Behaviour b in before) Engine.Call(b, "OnDisable");
+            else foreach (Behaviour b in before) Engine.Enable(b, false);
         }
 
         internal IEnumerable<Behaviour> AllBehaviours()
@@ -120,12 +120,13 @@ namespace UnityEngine {
             return found.ToArray();
         }
 
+        /// <summary>An active object by name, or by a path whose first object is active.</summary>
         public static GameObject Find(string path)
         {
             string[] parts = path.Trim('/').Split('/');
             foreach (GameObject go in Engine.World())
             {
-                if (!go.activeInHierarchy || go.name != parts[parts.Length - 1]) continue;
+                if (go.name != parts[parts.Length - 1]) continue;
                 Transform t = go.transform;
                 bool ok = true;
                 for (int i = parts.Length - 2; i >= 0 && ok; i--)
@@ -133,7 +134,8 @@ namespace UnityEngine {
                     t = t.parent;
                     ok = t != null && t.name == parts[i];
                 }
-                if (ok) return go;
+                // As Unity walks a path down from its first object, only that one must be active.
+                if (ok && t.gameObject.activeInHierarchy) return go;
             }
             return null;
         }
@@ -166,7 +168,7 @@ namespace UnityEngine {
 
     public class Behaviour : Component {
         internal bool enabledField = true;
-        internal bool started;
+        internal bool started, onEnabled;
         public bool enabled {
             get { return enabledField; }
             set {
@@ -174,8 +176,8 @@ namespace UnityEngine {
                 bool was = isActiveAndEnabled;
                 enabledField = value;
                 if (gameObjectField.template || !awoken) return;
-                if (value && isActiveAndEnabled) Engine.Call(this, "OnEnable");
-                else if (!value && was) Engine.Call(this, "OnDisable");
+                if (value && isActiveAndEnabled) Engine.Enable(this, true);
+                else if (!value && was) Engine.Enable(this, false);
             }
         }
         public bool isActiveAndEnabled { get { return enabledField && !destroyed && gameObjectField.activeInHierarchy; } }

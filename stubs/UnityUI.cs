@@ -37,5 +37,6 @@ namespace UnityEngine.UI {
 
     public class Shadow : Behaviour {
         public Color effectColor = new Color(0, 0, 0, 0.5f);
+        public Vector2 effectDistance = new Vector2(1, -1);
     }
 }
