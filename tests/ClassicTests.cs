@@ -53,7 +53,8 @@ public class ClassicTests {
         Assert.Contains("\"fairmount\"", Shown(o, "NewCoursePanel2/title"));
         Assert.Contains("\"get par to unlock the next course\"", Shown(o, "infoText"));
         Assert.Contains("\"score    -\"", o.First(l => l.StartsWith("gameScoreText")));
-        Assert.Equal("scene 1-1", o.First(l => l.StartsWith("scene 1")));
+        // The locked panel 2 loads nothing; panel 1 loads 1-1.
+        Assert.Equal("scene 1-1", o.SkipWhile(l => l != "scene 0-courses").Skip(1).First(l => l.StartsWith("scene ")));
         Assert.Contains("text \"2\"", Shown(o, "ParUI"));
         Assert.Contains("\"oak park\"", Shown(o, "Canvas/Scoreboard/title"));
         Assert.Contains("\"-10\"", o.First(l => l.StartsWith("goldNum")));
