@@ -225,7 +225,8 @@ static class MenuScenes {
     /// need a hole canvas. The scene is not a hole, so LevelManager loads no canvas for mode 0 and
     /// hides the PracticeNextButton it finds by tag, so one stands here. Beside them the small
     /// behaviours a dev scene tries out: a rotating object, a spinning icon, a fading text, the
-    /// LeanTween test with Sphere1, a hidden sprite and two objects that show and hide themselves.
+    /// LeanTween test with Sphere1, a hidden sprite, two objects that show and hide themselves and
+    /// a hidden scene reloader.
     /// </summary>
     static void Launcher()
     {
@@ -245,6 +246,12 @@ static class MenuScenes {
         Kit.Label("StartText", ui, "touch to start").gameObject.AddComponent<StartTextFade>();
         Kit.Obj("EnableObject", ui).AddComponent<EnableObject>();
         Kit.Obj("LevelGUI", ui).AddComponent<LevelGUIController>();
+        // An option's SceneReloader, hidden until a button shows it (EnableObject); it then loads
+        // the scene again, where it is hidden once more.
+        GameObject reloader = Kit.Obj("SceneReloader", ui);
+        reloader.AddComponent<EnableObject>();
+        reloader.AddComponent<SceneReloader>();
+        reloader.SetActive(false);
 
         Kit.Obj("TestingRigidbody").AddComponent<TestingRigidbodyCS>();
         Kit.Obj("Sphere1", null, 0, 0);
