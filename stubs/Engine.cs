@@ -33,7 +33,7 @@ namespace UnityEngine {
 
         public static void Reset()
         {
-            foreach (GameObject go in world) go.destroyed = true;
+            foreach (GameObject go in world) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             world.Clear();
             destroyQueue.Clear();
             pendingScene = null;
