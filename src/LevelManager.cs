@@ -724,14 +724,7 @@ public class LevelManager : MonoBehaviour {
 		}
 
 
-		// actualBestTimePref is only assigned here, and only for modes 2 and 6.
-		// UpdateGenericBestTime reads it, so StoreBestTime must have run before a restart compares
-		// times.
-		if(msm.gameMode == 2){
-			actualBestTimePref = "bestTime" + msm.thisSceneName + "Pref";
-		}else if(msm.gameMode == 6){
-			actualBestTimePref = "bestTimeBoostSpeedrun" + msm.thisSceneName + "Pref";
-		}
+		SetActualBestTimePref();
 
 
 		// The per-hole key depends only on the hole number, not on the scene or mode.
@@ -826,11 +819,25 @@ public class LevelManager : MonoBehaviour {
 
 	}
 
+	/// <summary>
+	/// The level best time key, for modes 2 and 6 only. StoreBestTime and UpdateGenericBestTime
+	/// both read it, so a restart before the first finish compares times too.
+	/// </summary>
+	void SetActualBestTimePref(){
+		if(msm.gameMode == 2){
+			actualBestTimePref = "bestTime" + msm.thisSceneName + "Pref";
+		}else if(msm.gameMode == 6){
+			actualBestTimePref = "bestTimeBoostSpeedrun" + msm.thisSceneName + "Pref";
+		}
+	}
+
 	void UpdateGenericBestTime(){
 
 		//get current time
 		//compare
 		//end loser, store winner. 
+
+		SetActualBestTimePref();
 
 		string currentHoleTimePref = "bestTime" + scoreMan.currentHole + "Pref";
 

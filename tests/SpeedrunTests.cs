@@ -142,4 +142,16 @@ public class SpeedrunTests {
         Assert.Equal("9.09", Script.Text("Scoreboard/bestNum"));
         Assert.Equal("new best!", Script.Text("Scoreboard/bestText"));
     }
+
+    [Fact]
+    public void RestartBeforeTheFirstFinishPutsTheBallBack()
+    {
+        ClassicStar("load 0-menu", "click Canvas/SpeedrunButton", "click NewCoursePanel1", "frames 30", "move Player 3 4");
+        System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+        UnityEngine.Engine.Output = lines.Add;
+        Go("call LevelManager LevelManager.RestartScene");
+        UnityEngine.Engine.Output = System.Console.WriteLine;
+        Assert.DoesNotContain(lines, l => l.StartsWith("exception"));
+        Assert.Equal(new UnityEngine.Vector3(0, -10, 0), Host.Find("Player").transform.position);
+    }
 }
