@@ -233,6 +233,8 @@ static class MenuScenes {
         Kit.Obj("Launcher").AddComponent<LauncherRestarter>().classicOn = true;
         HoleScenes.Build("2-1");
         Kit.Obj("PracticeNextButton", null, 0, 0, "PracticeNextButton");
+        // In dev mode PauseController looks up no pause UI; CameraColorBright still reads it.
+        Kit.Obj("PauseController").AddComponent<PauseController>();
 
         GameObject rotators = Kit.Obj("Rotators", null, -5, 5);
         GameObject rot = Kit.Obj("RotateObject", rotators);

@@ -230,6 +230,8 @@ namespace UnityEngine {
         /// <summary>Two objects' triggers meeting, told to both.</summary>
         public static void Trigger(GameObject a, GameObject b)
         {
+            // A disabled collider meets nothing, as in Unity.
+            if (!Collider2D.Of(a).enabled || !Collider2D.Of(b).enabled) return;
             Send(a, "OnTriggerEnter2D", Collider2D.Of(b));
             Send(b, "OnTriggerEnter2D", Collider2D.Of(a));
         }
