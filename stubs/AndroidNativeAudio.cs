@@ -21,7 +21,7 @@ public static class AndroidNativeAudio {
     public static void makePool(int maxStreams) { }
 
     /// <summary>Gives the file an id (the same file name keeps its id).</summary>
-    public static int load(string audioFile, bool usePersistentDataPath = false) {
+    public static int load(string audioFile, bool usePersistentDataPath) {
         int id;
         if (!ids.TryGetValue(audioFile, out id)) {
             id = ids.Count + 1;
@@ -33,8 +33,7 @@ public static class AndroidNativeAudio {
     }
 
     /// <summary>Prints the file and the (left) volume; returns a stream id.</summary>
-    public static int play(int fileID, float leftVolume = 1f, float rightVolume = -1f, int priority = 1,
-            int loop = 0, float rate = 1f) {
+    public static int play(int fileID, float leftVolume, float rightVolume, int priority, int loop, float rate) {
         string file;
         if (!files.TryGetValue(fileID, out file)) file = "#" + fileID;
         Engine.Print("audio play " + file + " volume " + leftVolume.ToString("0.00", CultureInfo.InvariantCulture));

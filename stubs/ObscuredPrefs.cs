@@ -5,23 +5,21 @@ using UnityEngine;
 
 namespace CodeStage.AntiCheat.ObscuredTypes {
 
-    /// <summary>Prefs through PlayerPrefs; a missing key reads 0, 0f, false or "" unless a default is given.</summary>
+    /// <summary>Prefs through PlayerPrefs; a missing key reads 0, 0f, false or "".</summary>
     public static class ObscuredPrefs {
         public static bool HasKey(string key) { return PlayerPrefs.HasKey(key); }
         public static void DeleteKey(string key) { PlayerPrefs.DeleteKey(key); }
 
-        public static int GetInt(string key, int defaultValue = 0) { return PlayerPrefs.GetInt(key, defaultValue); }
+        public static int GetInt(string key) { return PlayerPrefs.GetInt(key); }
         public static void SetInt(string key, int value) { PlayerPrefs.SetInt(key, value); }
 
-        public static float GetFloat(string key, float defaultValue = 0f) { return PlayerPrefs.GetFloat(key, defaultValue); }
+        public static float GetFloat(string key) { return PlayerPrefs.GetFloat(key); }
         public static void SetFloat(string key, float value) { PlayerPrefs.SetFloat(key, value); }
 
-        public static string GetString(string key, string defaultValue = "") { return PlayerPrefs.GetString(key, defaultValue); }
+        public static string GetString(string key) { return PlayerPrefs.GetString(key); }
         public static void SetString(string key, string value) { PlayerPrefs.SetString(key, value); }
 
-        public static bool GetBool(string key, bool defaultValue = false) {
-            return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
-        }
+        public static bool GetBool(string key) { return PlayerPrefs.GetInt(key) != 0; }
         public static void SetBool(string key, bool value) { PlayerPrefs.SetInt(key, value ? 1 : 0); }
     }
 

@@ -14,7 +14,6 @@ namespace UnityEngine.SocialPlatforms {
 
     public interface ILocalUser {
         void Authenticate(Action<bool> callback);
-        bool authenticated { get; }
     }
 
     public interface ISocialPlatform {
@@ -33,7 +32,6 @@ namespace UnityEngine {
         /// <summary>The user of no platform: never signed in.</summary>
         class NoUser : ILocalUser {
             public void Authenticate(Action<bool> callback) { if (callback != null) callback(false); }
-            public bool authenticated { get { return false; } }
         }
         static readonly NoUser noUser = new NoUser();
 
@@ -84,7 +82,6 @@ namespace GooglePlayGames {
 
         class LocalUser : ILocalUser {
             public bool signedIn;
-            public bool authenticated { get { return signedIn; } }
             public void Authenticate(Action<bool> callback) {
                 signedIn = HostSignIn;
                 Engine.Print("Play Games: sign in " + (signedIn ? "ok" : "fail"));

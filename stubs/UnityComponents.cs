@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine {
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { SolidColor = 2 }
 
     public class Camera : Behaviour {
         public bool orthographic = true;
@@ -66,13 +66,12 @@ namespace UnityEngine {
 
         public struct EmissionModule {
             internal ParticleSystem system;
-            public bool enabled { get { return system.emitting; } set { system.emitting = value; } }
+            public bool enabled { set { system.emitting = value; } }
         }
 
         public EmissionModule emission { get { return new EmissionModule { system = this }; } }
         public bool isPlaying { get { return Time.time < playUntil; } }
         public void Play() { playUntil = Time.time + duration; }
-        public void Stop() { playUntil = -1; }
     }
 
     public class AudioSource : Behaviour {
@@ -84,7 +83,7 @@ namespace UnityEngine {
 
     public class Canvas : Behaviour { }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperRight }
 
     public class GUIStyleState {
         public Color textColor = Color.black;
@@ -100,21 +99,18 @@ namespace UnityEngine {
         public static void Label(Rect position, string text, GUIStyle style) { Engine.Print("label: " + text); }
     }
 
-    public enum ForceMode2D { Force, Impulse }
-
     public class Rigidbody2D : Component {
         public Vector2 velocity;
         public float angularVelocity;
         public float mass = 1f, drag, angularDrag = 0.05f, gravityScale = 1f;
-        public bool isKinematic;
         bool sleeping;
 
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
 
-        /// <summary>A force acts over one physics step (0.02 s); an impulse at once.</summary>
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        /// <summary>A force acts over one physics step (0.02 s).</summary>
+        public void AddForce(Vector2 force)
         {
-            velocity += force / mass * (mode == ForceMode2D.Force ? 0.02f : 1f);
+            velocity += force / mass * 0.02f;
             sleeping = false;
         }
         public void Sleep() { sleeping = true; velocity = Vector2.zero; angularVelocity = 0; }
@@ -132,13 +128,10 @@ namespace UnityEngine {
         }
     }
 
-    public class CircleCollider2D : Collider2D {
-        public float radius = 0.5f;
-    }
+    public class CircleCollider2D : Collider2D { }
 
     public class BoxCollider2D : Collider2D {
         public Vector2 size = Vector2.one;
-        public Vector2 offset;
     }
 
     public struct ContactPoint2D {
@@ -150,8 +143,6 @@ namespace UnityEngine {
         public GameObject gameObject { get; }
         public Vector2 relativeVelocity { get; }
         public ContactPoint2D[] contacts { get; }
-        public Collider2D collider { get { return Collider2D.Of(gameObject); } }
-        public Transform transform { get { return gameObject.transform; } }
 
         internal Collision2D(GameObject other, Vector2 relativeVelocity, Vector2 point, Vector2 normal)
         {

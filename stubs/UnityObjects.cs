@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 
@@ -20,14 +19,12 @@ namespace UnityEngine {
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object u ? this == u : o == null && destroyed; }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name; }
 
         public static Object Instantiate(Object original) { return Engine.Copy(original, null, null); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Copy(original, position, rotation); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Copy(original, position, rotation); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -109,16 +106,6 @@ namespace UnityEngine {
             foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
-        public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            List<T> found = new List<T>();
-            if (!includeInactive && !activeInHierarchy && !template) return found.ToArray();
-            found.AddRange(GetComponents<T>());
-            foreach (Transform t in transform.children) found.AddRange(t.gameObject.GetComponentsInChildren<T>(includeInactive));
-            return found.ToArray();
-        }
 
         /// <summary>An active object by name, or by a path whose first object is active.</summary>
         public static GameObject Find(string path)
@@ -157,13 +144,9 @@ namespace UnityEngine {
         public GameObject gameObject { get { return gameObjectField; } }
         public Transform transform { get { return gameObjectField.transform; } }
         public override string name { get { return gameObjectField.name; } set { gameObjectField.name = value; } }
-        public string tag { get { return gameObjectField.tag; } set { gameObjectField.tag = value; } }
         public bool CompareTag(string t) { return gameObjectField.CompareTag(t); }
         public T GetComponent<T>() { return gameObjectField.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObjectField.GetComponent(type); }
-        public T[] GetComponents<T>() { return gameObjectField.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return gameObjectField.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObjectField.GetComponentsInChildren<T>(includeInactive); }
     }
 
     public class Behaviour : Component {
@@ -192,15 +175,6 @@ namespace UnityEngine {
             coroutines.Add(c);
             c.Step(true);
             return c;
-        }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
-        public void Invoke(string method, float time) { StartCoroutine(Later(method, time)); }
-
-        IEnumerator Later(string method, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Engine.Call(this, method);
         }
     }
 
@@ -260,11 +234,8 @@ namespace UnityEngine {
 
         public Transform parent { get { return parentField; } set { SetParent(value, true); } }
         public Transform root { get { return parentField == null ? this : parentField.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 pos = position;
@@ -305,29 +276,17 @@ namespace UnityEngine {
             set { localRotation = parentField == null ? value : Quaternion.Inverse(parentField.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-
-        public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
     }
 
     /// <summary>
     /// Every object's transform is a RectTransform here; its anchored position is its local one.
     /// </summary>
     public class RectTransform : Transform {
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
+        public Vector2 anchoredPosition { set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Vector2 sizeDelta;
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HideInInspector : Attribute { }
 }

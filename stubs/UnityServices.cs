@@ -22,7 +22,7 @@ namespace UnityEngine {
         internal static void Advance() { frameCount++; time += deltaTime; unscaledTime += frame; }
     }
 
-    public enum KeyCode { None, Escape, Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { F, R, S, T }
 
     public static class Input {
         public static Vector3 mousePosition;
@@ -52,8 +52,6 @@ namespace UnityEngine {
 
     public static class Debug {
         public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
     }
 
     /// <summary>
@@ -64,14 +62,13 @@ namespace UnityEngine {
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { prefs.Remove(key); }
         public static void DeleteAll() { prefs.Clear(); }
-        public static void Save() { }
         internal static object Raw(string key) { return prefs.TryGetValue(key, out object v) ? v : null; }
         public static void SetInt(string key, int value) { prefs[key] = value; }
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static void SetString(string key, string value) { prefs[key] = value; }
-        public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+        public static int GetInt(string key) { return prefs.TryGetValue(key, out object v) && v is int i ? i : 0; }
+        public static float GetFloat(string key) { return prefs.TryGetValue(key, out object v) && v is float f ? f : 0f; }
+        public static string GetString(string key) { return prefs.TryGetValue(key, out object v) && v is string s ? s : ""; }
     }
 
     /// <summary>

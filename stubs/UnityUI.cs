@@ -9,7 +9,6 @@ namespace UnityEngine.Events {
     public class UnityEvent {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
 }
@@ -32,7 +31,6 @@ namespace UnityEngine.UI {
     public class Button : Behaviour {
         public class ButtonClickedEvent : Events.UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        public bool interactable = true;
     }
 
     public class Shadow : Behaviour {
