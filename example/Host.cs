@@ -180,6 +180,8 @@ public static class Host {
     {
         string[] cm = target.Split('.');
         Component c = go.GetComponent(TypeNamed(cm[0]));
+        if (c == null)
+            throw new ArgumentException("no " + cm[0] + " on " + go.name);
         MethodInfo m = c.GetType().GetMethods().First(x => x.Name == cm[1] && x.GetParameters().Length == (arg == null ? 0 : 1));
         object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, inv) };
         try
