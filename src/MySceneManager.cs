@@ -66,6 +66,14 @@ public class MySceneManager : MonoBehaviour
     }
 
     /// <summary>
+    /// The buttons that go to a menu scene: home, course select, adverts and the pro console.
+    /// </summary>
+    public void LoadScene(string sceneName)
+    {
+        SceneManager.LoadScene(sceneName);
+    }
+
+    /// <summary>
     /// The scoreboard's Next button and the practice next button: "3-4" goes on to "3-5" with
     /// currentHolePref 5. In free play the next hole comes from FreePlayManager.
     /// </summary>

@@ -104,7 +104,8 @@ namespace UnityEngine {
 
     /// <summary>
     /// The prefab views' text form: one object a line, two spaces of indent a level,
-    /// "Name [#Tag] [-] [pos=x,y,z] [scale=x,y,z] [: Comp, Comp(field=value; field=value)]".
+    /// "Name [#Tag] [-] [pos=x,y,z] [scale=x,y,z] [: Comp, Comp(field=value; field=value)]";
+    /// a button's call is "Button(onClick=Type.Method [argument])".
     /// </summary>
     static class Prefab {
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
@@ -217,6 +218,17 @@ namespace UnityEngine {
             if (t == typeof(Vector3)) return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0);
             if (t == typeof(Sprite)) return Resources.Load<Sprite>(v);
             if (t == typeof(Material)) return new Material { name = v };
+            if (typeof(Events.UnityEvent).IsAssignableFrom(t))
+            {
+                // "Type.Method [argument]": a click calls that method on the live component of that type.
+                string[] call = v.Split(new[] { ' ' }, 2), tm = call[0].Split('.');
+                Type ct = Find(tm[0]);
+                Events.UnityEvent e = (Events.UnityEvent)Activator.CreateInstance(t);
+                e.AddListener(() => {
+                    if (Object.FindObjectOfType(ct) is Component c) Engine.Call(c, tm[1], call.Length > 1 ? call[1] : null);
+                });
+                return e;
+            }
             if (v.StartsWith("@"))
             {
                 Transform tr = v == "@." ? root.transform : root.transform.Find(v.Substring(1));

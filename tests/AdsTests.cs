@@ -20,7 +20,7 @@ public class AdsTests {
         List<string> o = Script.Run("load splash", "load 0-menu", "show Canvas/RestartButton/RestartText",
             "click Canvas/ClassicButton", "call CourseSelectController MenuController.LoadCourse 1",
             "show Canvas/IngameRestartButton/RestartText", "show Canvas/IngameRestartButton/TotalRestartText",
-            "load 0-adverts", "click Canvas/WatchAdBtn", "show Canvas/AdMsg",
+            "load 0-menu", "click Canvas/RestartButton", "click Canvas/WatchAdBtn", "show Canvas/AdMsg",
             "frames 40", "show Canvas/BigRestart", "frames 40", "show Canvas/BigRestart", "frames 60", "show Canvas/BigRestart",
             "pref restartPref", "show Canvas/BigRestart/RestartText",
             "frames 20", "call RestartManager RestartManager.BuyGame true", "show Canvas/AdMsg",
@@ -50,6 +50,8 @@ public class AdsTests {
         Assert.Equal(15, Script.Get<ThemeManager>("ThemeManager").maxThemes);
         Assert.False(Host.Find("Canvas/RestartButton").activeSelf);
         Assert.True(Host.Find("Canvas/ProConsole").activeInHierarchy);
+        Host.Execute("click Canvas/ProConsole");
+        Assert.Equal("0-console", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
     [Fact]

@@ -23,7 +23,7 @@ public class BoostTests {
         yield return "hit Player Target/disc 10";
         yield return "frames 100";
         if (next)
-            yield return "call MySceneManager MySceneManager.LoadNextHole";
+            yield return "click Canvas/Scoreboard/Panel3/nextBtn";
     }
 
     static string Shown(List<string> lines, string path, int n = 0)
@@ -65,7 +65,7 @@ public class BoostTests {
         Assert.Equal(3, ObscuredPrefs.GetInt("boostBest1-1"));
         Assert.Equal("3", Script.Text("BoostLevelRecordUI"));
 
-        Go(new[] { "call LevelManager LevelManager.RestartScene" });
+        Go(new[] { "click Canvas/Scoreboard/Panel3/restartBtn" });
         Assert.Equal(0, player.collected);
         Assert.Equal(new Vector3(0.2f, 0.2f, 0.2f), Host.Find("Star1").transform.localScale);
         Assert.True(Script.Get<CircleCollider2D>("Star1").enabled);
@@ -106,11 +106,11 @@ public class BoostTests {
     {
         Script.Run("load splash", "load 0-menu", "click Canvas/BoostButton", "click NewCoursePanel1");
         Go(Hole(3));
-        Go(new[] { "call LevelManager LevelManager.RestartScene" });
+        Go(new[] { "click Canvas/Scoreboard/Panel3/restartBtn" });
         Go(Hole(4));
         Assert.Equal(3, ObscuredPrefs.GetInt("boostBest1-1"));
         Assert.Equal("3", Script.Text("BoostLevelRecordUI"));
-        Go(new[] { "call LevelManager LevelManager.RestartScene" });
+        Go(new[] { "click Canvas/Scoreboard/Panel3/restartBtn" });
         Go(Hole(2));
         Assert.Equal(2, ObscuredPrefs.GetInt("boostBest1-1"));
         Assert.Equal("2", Script.Text("BoostLevelRecordUI"));

@@ -9,7 +9,7 @@ using Xunit;
 public class ClassicTests {
 
     const string Shot = "drag 540 960 540 700";
-    const string Next = "call MySceneManager MySceneManager.LoadNextHole";
+    const string Next = "click Canvas/Scoreboard/Panel3/nextBtn";
     static readonly string[] Start = { "load splash", "load 0-menu", "click ClassicButton" };
 
     /// <summary>A hole played in that many shots and ended on the target.</summary>

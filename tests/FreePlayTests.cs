@@ -27,26 +27,26 @@ public class FreePlayTests {
         Assert.Equal(0.33f, Time.timeScale);
         Assert.Equal(1f, Alpha("Canvas/PracticeSpeedButton/pracIcon"));
 
-        Do("call GameTimeManager GameTimeManager.ChangePracticeTime");
+        Do("click Canvas/PracticeSpeedButton");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(150f / 255f, Alpha("Canvas/PracticeSpeedButton/pracIcon"), 3);
-        Do("call Canvas/PauseButton PauseController.PauseMenu", "call GameTimeManager GameTimeManager.ChangePracticeTime");
+        Do("click Canvas/PauseButton", "click Canvas/PracticeSpeedButton");
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(1f, Alpha("Canvas/PracticeSpeedButton/pracIcon"));
         Assert.Equal(1, ObscuredPrefs.GetInt("practiceSpeedPref"));
 
-        Do("call Canvas/PauseButton PauseController.ToggleBumpers");
+        Do("click Canvas/BumperButton(Clone)");
         Assert.False(Host.Find("LeftCollider").activeSelf || Host.Find("RightCollider").activeSelf);
         Assert.Equal("walls off", Script.Text("Canvas/BumperButton(Clone)/bText"));
         Assert.False(ObscuredPrefs.GetBool("bumpersOnPref"));
-        Do("call Canvas/PauseButton PauseController.ToggleBumpers");
+        Do("click Canvas/BumperButton(Clone)");
         Assert.True(Host.Find("LeftCollider").activeSelf && Host.Find("RightCollider").activeSelf);
         Assert.True(ObscuredPrefs.GetBool("bumpersOnPref"));
 
         string par = Script.Text("Canvas/ParUI");
-        Do("call Canvas/PauseButton PauseController.ToggleChill");
+        Do("click Canvas/ChillButton(Clone)");
         Assert.Equal("", Script.Text("Canvas/ShotsUI") + Script.Text("Canvas/ParUI"));
-        Do("call Canvas/PauseButton PauseController.ToggleChill");
+        Do("click Canvas/ChillButton(Clone)");
         Assert.Equal(par, Script.Text("Canvas/ParUI"));
         Assert.False(Script.Get<PauseController>("Canvas/PauseButton").isPaused);
         Assert.Equal(0.33f, Time.timeScale);
@@ -62,14 +62,14 @@ public class FreePlayTests {
             if (i < 2)
                 Assert.Equal((i + 1).ToString(), Script.Text("Canvas/PerfectsUI"));
             string before = Scene();
-            Do("call MySceneManager MySceneManager.LoadNextHole");
+            Do("click Canvas/PracticeButtons/NextButton");
             Assert.Matches("^1-[1-9]$", Scene());
             Assert.NotEqual(before, Scene());
         }
         Assert.Equal(2, ObscuredPrefs.GetInt("perfectRecordPref"));
         Assert.Equal(0, Script.Get<FreePlayManager>("FreePlayManager").perfectCount);
 
-        Do("call FreePlayManager FreePlayManager.ToggleMode");
+        Do("click Canvas/PracticeButtons/ModeButton");
         Assert.False(ObscuredPrefs.GetBool("classicModeOnPref"));
         Assert.Equal(Script.Get<ScoreManager>("ScoreManager").GetHolePar(Scene()).ToString(), Script.Text("Canvas/BoostParUI"));
         Assert.Equal("", Script.Text("Canvas/ParUI"));
@@ -114,7 +114,7 @@ public class FreePlayTests {
     {
         Script.Run("load splash", "load 0-menu", "click Canvas/FreePlayButton");
         Assert.Equal(-1, Script.Get<ScoreManager>("ScoreManager").GetHolePar("16-1"));
-        Do("call FreePlayManager FreePlayManager.ToggleMode");
+        Do("click Canvas/PracticeButtons/ModeButton");
         Assert.Equal(-1, Script.Get<ScoreManager>("ScoreManager").GetHolePar("1-01"));
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
@@ -9,7 +10,7 @@ public class PauseTests {
 
     static readonly string[] Classic = { "load splash", "load 0-menu", "click Canvas/ClassicButton",
         "call CourseSelectController MenuController.LoadCourse 1" };
-    const string Pause = "call Canvas/PauseButton PauseController.PauseMenu";
+    const string Pause = "click Canvas/PauseButton";
 
     static string[] With(string[] start, params string[] more) { return start.Concat(more).ToArray(); }
 
@@ -38,17 +39,22 @@ public class PauseTests {
         Assert.All(rows, r => Assert.Equal(-250f, X(r), 2));
 
         Host.Execute(Pause);
-        Host.Execute("call Canvas/ScoreboardIcon ScoreboardManager.PlayerToggleScoreboard");
+        Host.Execute("click Canvas/ScoreboardIcon");
         Host.Execute("frames 40");
         Assert.Equal(-20f, Host.Find("Canvas/Scoreboard").transform.localPosition.y, 2);
         Assert.True(Host.Find("Canvas/Scoreboard/Panel3/okBtn").activeSelf);
         Assert.False(Host.Find("Canvas/Scoreboard/Panel3/nextBtn").activeSelf);
-        Host.Execute("call Canvas/ScoreboardIcon ScoreboardManager.HideAndContinue");
+        Host.Execute("click Canvas/Scoreboard/Panel3/okBtn");
         Assert.Equal(-1200f, Host.Find("Canvas/Scoreboard").transform.localPosition.y, 2);
         Assert.False(Host.Find("Canvas/Scoreboard/Panel3/okBtn").activeSelf);
         Assert.False(Script.Get<PauseController>("Canvas/PauseButton").isPaused);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Blur());
+
+        Script.Run(With(Classic, Pause, "click Canvas/CourseSelect(Clone)"));
+        Assert.Equal("0-courses", SceneManager.GetActiveScene().name);
+        Script.Run(With(Classic, Pause, "click Canvas/HomeButton(Clone)"));
+        Assert.Equal("0-menu", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -57,7 +63,7 @@ public class PauseTests {
         Script.Run(With(Classic, "drag 540 360 540 100", "drag 540 360 600 100", "move Player 3 2"));
         Assert.Equal("2", Script.Text("Canvas/ShotsUI"));
         Host.Execute(Pause);
-        Host.Execute("call LevelManager LevelManager.RestartScene");
+        Host.Execute("click Canvas/ReplayButton(Clone)");
         Assert.Equal(new Vector3(0, -10, 0), Host.Find("Player").transform.position);
         Assert.Equal("0", Script.Text("Canvas/ShotsUI"));
         Assert.Equal(0, Engine.Pref("score1Pref"));
@@ -71,7 +77,7 @@ public class PauseTests {
     public void ToggleDoesNothingOnceTheHoleIsComplete()
     {
         var lines = Script.Run(With(Classic, "drag 540 360 540 100", "hit Target/disc Player 5", "frames 120",
-            "pref score1Pref", "call Canvas/ScoreboardIcon ScoreboardManager.PlayerToggleScoreboard", "frames 40"));
+            "pref score1Pref", "click Canvas/ScoreboardIcon", "frames 40"));
         Assert.DoesNotContain(lines.SkipWhile(l => !l.StartsWith("pref score1Pref")), l => l.Contains("ana_click"));
         Assert.False(Script.Get<ScoreboardManager>("Canvas/ScoreboardIcon").sbVisible);
         Assert.False(Host.Find("Canvas/Scoreboard/Panel3/okBtn").activeSelf);

@@ -19,7 +19,7 @@ public class PlayGamesTests {
         for (int h = 1; h <= 9; h++)
         {
             if (h > 1)
-                yield return "call MySceneManager MySceneManager.LoadNextHole";
+                yield return "click Canvas/Scoreboard/Panel3/nextBtn";
             if (extraShot && h == 1)
                 yield return "drag 540 360 600 100";
             yield return "drag 540 360 540 100";

@@ -30,7 +30,7 @@ public class SettingsTests {
             "call ShowFps ShowFpsController.ToggleShowFPS",
             "call AltTexture AltGradientTexture.ToggleAltGradient",
             "load 0-menu", "click ClassicButton", "load 3-2",
-            "call Canvas/PauseButton PauseController.PauseMenu", "pref paused", "frames 3");
+            "click Canvas/PauseButton", "pref paused", "frames 3");
         Assert.Contains("Application.targetFrameRate = 60", lines);
         Assert.Contains("GradientManager.batterySaver of GradientManager = True", lines);
         int paused = lines.IndexOf("pref paused = (none)");

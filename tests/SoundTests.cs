@@ -23,11 +23,11 @@ public class SoundTests {
         Assert.True(music.isPlaying);
 
         lines = Audio(Script.Run("load splash", "load 0-menu", "click ClassicButton", "load 1-1",
-            "call Canvas/PauseButton PauseController.PauseMenu",
-            "call Canvas/PauseButton PauseController.PauseMenu",
+            "click Canvas/PauseButton",
+            "click Canvas/PauseButton",
             "hit Player Target/disc 5",
             "call SoundManager SoundManager.muteAll",
-            "call Canvas/PauseButton PauseController.PauseMenu", "hit Player Target/disc 5",
+            "click Canvas/PauseButton", "hit Player Target/disc 5",
             "call SoundManager SoundManager.muteAll",
             "call SoundManager SoundManager.muteMusic"));
         Assert.Equal(5, lines.Count);

@@ -20,7 +20,7 @@ public class SpeedrunTests {
                 Go("enter Player Star1", "enter Player Star2", "enter Player Star3");
             Go("hit Player Target/disc 10", "frames 100");
             if (h < 9)
-                Go("call MySceneManager MySceneManager.LoadNextHole");
+                Go("click Canvas/Scoreboard/Panel3/nextBtn");
         }
     }
 
@@ -52,10 +52,10 @@ public class SpeedrunTests {
 
         // Again faster, then slower than that.
         ResultController result = Script.Get<ResultController>("ResultUI");
-        Go("frames 100", "call LevelManager LevelManager.RestartScene", "frames 60", "hit Player Target/disc 10", "frames 10");
+        Go("frames 100", "click Canvas/Scoreboard/Panel3/restartBtn", "frames 60", "hit Player Target/disc 10", "frames 10");
         Assert.Equal("-0.50", Script.Text("ResultUI"));
         Assert.Equal("green", result.resultCol);
-        Go("frames 100", "call LevelManager LevelManager.RestartScene", "frames 90", "hit Player Target/disc 10", "frames 10");
+        Go("frames 100", "click Canvas/Scoreboard/Panel3/restartBtn", "frames 90", "hit Player Target/disc 10", "frames 10");
         Assert.Equal("+0.50", Script.Text("ResultUI"));
         Assert.Equal("red", result.resultCol);
         Go("frames 100");
@@ -63,7 +63,7 @@ public class SpeedrunTests {
         Assert.Equal("1.01", Script.Text("Scoreboard/best1"));
         Assert.Equal("1.01", Script.Text("Scoreboard/totalBest"));
 
-        Go("call MySceneManager MySceneManager.LoadNextHole");
+        Go("click Canvas/Scoreboard/Panel3/nextBtn");
         Holes(2, 60);
         Assert.Equal("9.59", Script.Text("Scoreboard/totalTime"));
         Assert.Equal("9.59", Script.Text("Scoreboard/bestNum"));
@@ -149,7 +149,7 @@ public class SpeedrunTests {
         ClassicStar("load 0-menu", "click Canvas/SpeedrunButton", "click NewCoursePanel1", "frames 30", "move Player 3 4");
         System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
         UnityEngine.Engine.Output = lines.Add;
-        Go("call LevelManager LevelManager.RestartScene");
+        Go("click Canvas/IngameRestartButton");
         UnityEngine.Engine.Output = System.Console.WriteLine;
         Assert.DoesNotContain(lines, l => l.StartsWith("exception"));
         Assert.Equal(new UnityEngine.Vector3(0, -10, 0), Host.Find("Player").transform.position);

@@ -20,7 +20,7 @@ public class ThemesTests {
             s.Add("call CourseSelectController MenuController.LoadCourse " + c);
             for (int h = 1; h <= 9; h++)
                 s.AddRange(new[] { "drag 540 400 540 1400", "hit Player Target/disc 5", "frames 100",
-                    h < 9 ? "call MySceneManager MySceneManager.LoadNextHole" : "load 0-courses" });
+                    h < 9 ? "click Canvas/Scoreboard/Panel3/nextBtn" : "load 0-courses" });
         }
         return s;
     }
