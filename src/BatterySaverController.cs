@@ -20,8 +20,7 @@ public class BatterySaverController : MonoBehaviour {
         gm = FindObjectOfType<GradientManager>();
         cam = FindObjectOfType<Camera>();
 
-        // The saved state only sets the icon here; the frame rate changes only when the option is
-        // toggled.
+        // The saved state sets the icon, and a saved saver caps the frame rate again.
         if (ObscuredPrefs.HasKey("batterySaver"))
         {
             batterySaver = ObscuredPrefs.GetBool("batterySaver");
@@ -36,6 +35,7 @@ public class BatterySaverController : MonoBehaviour {
         if (batterySaver)
         {
             batteryIcon.sprite = onIcon;
+            Application.targetFrameRate = 60;
         }
         else
         {

@@ -32,6 +32,7 @@ public class GPGManager : MonoBehaviour {
 			instance = this;
 		} else if (instance != this) {
 			Destroy(gameObject);    
+			return;
 		}
 
 		// Keeps the manager alive across scene loads so sign-in state and the static instance

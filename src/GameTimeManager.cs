@@ -27,6 +27,7 @@ public class GameTimeManager : MonoBehaviour
         {
             //Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of a GameManager.
             Destroy(gameObject);
+            return;
         }
 
         //Sets this to not be destroyed when reloading scene

@@ -193,7 +193,7 @@ public class JugglePlayerController : MonoBehaviour {
         debrisParticle2 = debPar2.GetComponent<ParticleSystem>();
         debrisParticle2.startColor = tm.currentSplash;
         //Color Manager currentSplash
-        debParPsEm2 = debrisParticle1.emission;
+        debParPsEm2 = debrisParticle2.emission;
         //make sure that the particle system can emit a burst
         debParPsEm2.enabled = true;
 
@@ -203,7 +203,7 @@ public class JugglePlayerController : MonoBehaviour {
         debrisParticle3 = debPar3.GetComponent<ParticleSystem>();
         debrisParticle3.startColor = tm.currentSplash;
         //Color Manager currentSplash
-        debParPsEm3 = debrisParticle1.emission;
+        debParPsEm3 = debrisParticle3.emission;
         //make sure that the particle system can emit a burst
         debParPsEm3.enabled = true;
 
@@ -254,6 +254,7 @@ public class JugglePlayerController : MonoBehaviour {
         splatter8.GetComponent<SpriteRenderer>().color = tm.currentSplash;
 
         splashColor = tm.currentSplash;
+        thisSplash = splashColor;
 
         //So I can use some random-ish numbers to spawn splatters
         splatterPrefabList.Add(splatter1);
@@ -490,10 +491,8 @@ public class JugglePlayerController : MonoBehaviour {
         //Decal Generator
         if (batterySaver == false) {
             if (inWater == false) {
-                // && binds tighter than ||, so any spike contact spawns a decal regardless of
-                // speed, decal cap or ground tag; only ground hits are gated by minDecalMag and
-                // maxDecals.
-                if (col.relativeVelocity.magnitude > minDecalMag && splatCount < maxDecals && col.gameObject.CompareTag("Ground") || col.gameObject.CompareTag("Spikes")) {
+                // Ground and spike hits both spawn a decal above minDecalMag, up to maxDecals.
+                if (col.relativeVelocity.magnitude > minDecalMag && splatCount < maxDecals && (col.gameObject.CompareTag("Ground") || col.gameObject.CompareTag("Spikes"))) {
                     Vector2 Spawn = new Vector2(cPoint.point.x, cPoint.point.y);
                     Quaternion rotation = Quaternion.FromToRotation(Vector3.up, cPoint.normal);
                     // Decal size scales with impact speed, capped at 1: a relative speed of 7.5
@@ -508,8 +507,6 @@ public class JugglePlayerController : MonoBehaviour {
                     decal.transform.localScale = new Vector2(scale, scale);
 
                     if (tm.randomFX == false) {
-                        // thisSplash is only assigned after the first decal, so the first
-                        // non-random decal uses the default Color (all zero, fully transparent).
                         decal.GetComponent<SpriteRenderer>().color = thisSplash;
                     }
                     else {

@@ -36,9 +36,9 @@ public class RestartManager : MonoBehaviour {
         if (instance == null){
             instance = this;
         }else if (instance != this) {
-            // A second copy from a reloaded scene destroys its own object, but Start still runs to
-            // the end on it, so later lines must tolerate that.
+            // A second copy from a reloaded scene destroys its own object and stops here.
             Destroy(gameObject);  
+            return;
         }
         DontDestroyOnLoad(gameObject);
 

@@ -136,13 +136,14 @@ public class ScoreboardManager : MonoBehaviour
             if (!sbVisible)
             {
                 ShowScoreboard();
-                // A ping-pong count of 0 loops the OK button pulse until HideAndContinue cancels
-                // it.
+                // A ping-pong count of 0 loops the OK button pulse until HideAndContinue or the next
+                // toggle cancels it.
                 LeanTween.scaleX(okB, 1.04f, 0.8f).setEase(LeanTweenType.easeInOutSine).setLoopPingPong(0).setIgnoreTimeScale(true);
                 LeanTween.scaleY(okB, 1.04f, 0.8f).setEase(LeanTweenType.easeInOutSine).setLoopPingPong(0).setIgnoreTimeScale(true);
             }
             else
             {
+                LeanTween.cancel(okB);
                 HideScoreboard();
             }
         }

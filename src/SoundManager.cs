@@ -16,12 +16,12 @@ public class SoundManager : MonoBehaviour {
 
 	void Awake() {
 
-		// A second copy is destroyed, but the rest of Awake still runs on it, so it also makes a
-		// pool and loads every clip.
+		// A second copy is destroyed and stops here, so the kept pool and its clip IDs stay valid.
 		if (instance == null) {
 			instance = this;
 		} else if (instance != this) {
 			Destroy(gameObject);
+			return;
 		}
 		DontDestroyOnLoad(gameObject);
 

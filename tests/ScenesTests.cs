@@ -18,9 +18,12 @@ public class ScenesTests {
             foreach (string hole in new[] { "1-1", "8-5", "15-9" })
                 script.AddRange(new[] { "load " + hole, "frames 120" });
         }
+        // A reloaded splash in free play: its copies of the managers stop at once.
+        script.AddRange(new[] { "call MySceneManager MySceneManager.SetGameMode 3", "load splash" });
         List<string> lines = Script.Run(script.ToArray());
         Assert.DoesNotContain(lines, l => l.StartsWith("exception") || l.StartsWith("host") || l.StartsWith("no scene"));
-        // splash, 8 menus, 4 course lists and a free-play hole from the mode choices, 15 holes
-        Assert.Equal(29, lines.FindAll(l => l.StartsWith("scene ")).Count);
+        // splash, 8 menus, 4 course lists and a free-play hole from the mode choices, 15 holes, then
+        // a free-play hole and splash again
+        Assert.Equal(31, lines.FindAll(l => l.StartsWith("scene ")).Count);
     }
 }

@@ -41,6 +41,12 @@ public class SettingsTests {
         SpriteRenderer grad = Script.Get<SpriteRenderer>("Gradient");
         Assert.Equal(new Color(27f / 255, 116f / 255, 152f / 255), grad.color);
         Assert.Equal("AltGradient", grad.sprite.name);
+
+        // A saved saver caps the frame rate again after a restart.
+        Script.Run("load splash");
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetBool("batterySaver", true);
+        Host.Execute("load 0-console");
+        Assert.Equal(60, Application.targetFrameRate);
     }
 
     [Fact]

@@ -21,6 +21,8 @@ public class SoundTests {
         Assert.Equal(14, lines.FindAll(l => l.StartsWith("audio load ana_")).Count);
         AudioSource music = Script.Get<AudioSource>("MusicManager");
         Assert.True(music.isPlaying);
+        // A copy in a reloaded splash makes no second pool.
+        Assert.DoesNotContain(JuggleTests.More("load splash"), l => l.StartsWith("audio load"));
 
         lines = Audio(Script.Run("load splash", "load 0-menu", "click ClassicButton", "load 1-1",
             "click Canvas/PauseButton",
