@@ -324,9 +324,9 @@ public class LevelManager : MonoBehaviour {
 			c.transform.position = c.originalPosition;
 
 			// Normal collectables reset to a scale of 0.2 and small ones to 0.14.
-			float scale = 0.2f;
+			float scale = MyConstants.normalCollectableStar;
 			if(c.isSmall){
-				scale = 0.14f;
+				scale = MyConstants.smallCollectableStar;
 			}
 
 			c.transform.localScale = new Vector3(scale,scale,scale);
@@ -842,11 +842,11 @@ public class LevelManager : MonoBehaviour {
 		string currentHoleTimePref = "bestTime" + scoreMan.currentHole + "Pref";
 
 		float storedBestTime = ObscuredPrefs.GetFloat(actualBestTimePref);
-		float loadedActualBestTime = ObscuredPrefs.GetFloat(currentHoleTimePref);
+		float holeBestTime = ObscuredPrefs.GetFloat(currentHoleTimePref);
 
 		// The lower level best is copied into the per-hole key. For example, a level best of 12.4
 		// and a hole best of 13.1 leave both keys at 12.4.
-		if(storedBestTime < loadedActualBestTime)
+		if(storedBestTime < holeBestTime)
 		{
 
 			ObscuredPrefs.SetFloat(currentHoleTimePref, storedBestTime);
