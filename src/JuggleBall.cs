@@ -61,8 +61,6 @@ public class JuggleBall : MonoBehaviour {
 
             sndMan.PlayRespawn();
 
-            GameObject ballGObj = gameObject;
-
             // The ball is removed from the list before the count check, so one ball left gets one
             // new ball and none left gets two.
             player.balls.Remove(gameObject);
@@ -78,7 +76,7 @@ public class JuggleBall : MonoBehaviour {
 
             if (!batterySaver)
             {
-                GameObject tarParIns = Instantiate(tarPar, ballGObj.transform.position, ballGObj.transform.rotation) as GameObject;
+                GameObject tarParIns = Instantiate(tarPar, transform.position, transform.rotation) as GameObject;
                 Destroy(tarParIns, 10);
             }
 

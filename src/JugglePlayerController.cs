@@ -284,7 +284,7 @@ public class JugglePlayerController : MonoBehaviour {
         //because my puck is a bit too big for juggle mode
         transform.localScale = new Vector3(0.35f, 0.35f, 0.35f);
         // Random starting spin so the pattern sprite does not always face the same way.
-        transform.rotation = Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360));
+        transform.rotation = Quaternion.Euler(0f, 0f, Random.Range(0, 360));
 
 
         //Used to offset the x coordinate of the camera to find the right side edge of the screen
@@ -320,9 +320,9 @@ public class JugglePlayerController : MonoBehaviour {
 
         // Second ball starts much higher (y 18 against 4) so the two arrive one after the other.
         // Random.Range with ints excludes 8, so x is -8 to 7.
-        GameObject firstBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 4, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+        GameObject firstBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 4, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
         balls.Add(firstBall);
-        GameObject secondBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 18, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+        GameObject secondBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 18, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
         balls.Add(secondBall);
 
         noBalls = false;
@@ -404,7 +404,7 @@ public class JugglePlayerController : MonoBehaviour {
     //create a new ball when all balls have been killed
 
     public void OneNewBall() {
-        GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 14, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+        GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 14, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
         balls.Add(thisBall);
     }
 
@@ -414,9 +414,9 @@ public class JugglePlayerController : MonoBehaviour {
     /// </summary>
     public void TwoNewBalls() {
         balls.Clear();
-        GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 14, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+        GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 14, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
         balls.Add(thisBall);
-        GameObject secondBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 24, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+        GameObject secondBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 24, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
         balls.Add(secondBall);
         alive = true;
     }
@@ -430,7 +430,7 @@ public class JugglePlayerController : MonoBehaviour {
         rb.velocity = Vector3.zero;
         rb.angularVelocity = 0f;
         transform.position = originalPos;
-        transform.rotation = Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360));
+        transform.rotation = Quaternion.Euler(0f, 0f, Random.Range(0, 360));
         yield return new WaitForSeconds(0.22f);
         GetComponent<TrailRenderer>().enabled = true;
     }
@@ -556,7 +556,7 @@ public class JugglePlayerController : MonoBehaviour {
             // One extra ball joins at every multiple of 20 (20, 40, 60...); the count drops back
             // to two when spikes reset the score to 0.
             if (theScore % 20 == 0) {
-                GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 24, 1), Quaternion.Euler(0f, 0f, (float)Random.Range(0, 360))) as GameObject;
+                GameObject thisBall = Instantiate(jugBall, new Vector3(Random.Range(-8, 8), 24, 1), Quaternion.Euler(0f, 0f, Random.Range(0, 360))) as GameObject;
                 balls.Add(thisBall);
             }
         }
@@ -601,7 +601,7 @@ public class JugglePlayerController : MonoBehaviour {
     void OffScreenMarker() {
         // The marker shows only once the puck is above the top edge plus markerOffset, and sits
         // 0.25 below that edge at the puck's x.
-        if (rb.position.y > (float)Camera.main.orthographicSize + markerOffset) {
+        if (rb.position.y > Camera.main.orthographicSize + markerOffset) {
             Vector3 markerPos = this.transform.position;
             markerPos.y = Camera.main.orthographicSize - 0.25f;
             marker.transform.position = markerPos;

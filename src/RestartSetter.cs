@@ -31,7 +31,7 @@ public class RestartSetter : MonoBehaviour {
         string name = scene.name;
         string[] separatedStrings = name.Split('-');
         if (name != "0-courses"){
-            string sceneName = msm.GetSceneName();
+            msm.GetSceneName();
         }
         // Same "0-" prefix rule as RestartManager; the button must exist before UpdateRestartCount
         // looks it up by name.
