@@ -40,7 +40,7 @@ public class CourseController : MonoBehaviour
 	{
 		int gameMode = FindObjectOfType<MySceneManager> ().gameMode;
 		int total = 0;
-		for (int i = 1; i <= 15; i++) {
+		for (int i = 1; i <= MyConstants.numberOfCourses; i++) {
 			string key = string.Empty;
 			if (gameMode == 1)
 				key = "bestScore" + i;

@@ -236,10 +236,10 @@ public class CourseSelectController : MonoBehaviour
 	/// Pulses the panel to 102% and back over 0.6 s, with setLoopPingPong(0) looping without end.
 	/// SetupCourses offsets even panels by 0.6 s so that neighbouring panels pulse out of phase.
 	/// </summary>
-	void AnimatePanel (GameObject go, float i)
+	void AnimatePanel (GameObject go, float delay)
 	{
-		LeanTween.scaleX (go, 1.02f, 0.6f).setEase (LeanTweenType.easeInOutSine).setLoopPingPong (0).setDelay (i);
-		LeanTween.scaleY (go, 1.02f, 0.6f).setEase (LeanTweenType.easeInOutSine).setLoopPingPong (0).setDelay (i);
+		LeanTween.scaleX (go, 1.02f, 0.6f).setEase (LeanTweenType.easeInOutSine).setLoopPingPong (0).setDelay (delay);
+		LeanTween.scaleY (go, 1.02f, 0.6f).setEase (LeanTweenType.easeInOutSine).setLoopPingPong (0).setDelay (delay);
 	}
 
 	/// <summary>
@@ -284,23 +284,23 @@ public class CourseSelectController : MonoBehaviour
 	string HundsToString (int t)
 	{
 		if (t < 6000) {
-			float temp1 = t / 100f;
-			return (temp1.ToString ("F2"));
+			float seconds = t / 100f;
+			return (seconds.ToString ("F2"));
 		} else {
 			int min = t / 6000;
-			int sec = t % 6000;
-			float temp2 = sec / 100f;
-			if (temp2 < 10f) {
-				return (min + ":0" + temp2.ToString ("F2"));
+			int hunds = t % 6000;
+			float seconds = hunds / 100f;
+			if (seconds < 10f) {
+				return (min + ":0" + seconds.ToString ("F2"));
 			} else {
-				return (min + ":" + temp2.ToString ("F2"));
+				return (min + ":" + seconds.ToString ("F2"));
 			}
 		}
 	}
 
 	void SetupCourses ()
 	{
-		for (int i = 1; i <= 15; i++) {
+		for (int i = 1; i <= MyConstants.numberOfCourses; i++) {
 			DefineCourse (i);
 
 			// A panel is playable only when its course is unlocked in the mode's family. Speedruns
@@ -416,49 +416,49 @@ public class CourseSelectController : MonoBehaviour
 	/// </summary>
 	int CountStarsClassic ()
 	{
-		if (ObscuredPrefs.HasKey ("bestScore1") && ObscuredPrefs.GetInt ("bestScore1") <= -10) {
+		if (ObscuredPrefs.HasKey ("bestScore1") && ObscuredPrefs.GetInt ("bestScore1") <= MyConstants.gold1) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore2") && ObscuredPrefs.GetInt ("bestScore2") <= -11) {
+		if (ObscuredPrefs.HasKey ("bestScore2") && ObscuredPrefs.GetInt ("bestScore2") <= MyConstants.gold2) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore3") && ObscuredPrefs.GetInt ("bestScore3") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestScore3") && ObscuredPrefs.GetInt ("bestScore3") <= MyConstants.gold3) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore4") && ObscuredPrefs.GetInt ("bestScore4") <= -11) {
+		if (ObscuredPrefs.HasKey ("bestScore4") && ObscuredPrefs.GetInt ("bestScore4") <= MyConstants.gold4) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore5") && ObscuredPrefs.GetInt ("bestScore5") <= -13) {
+		if (ObscuredPrefs.HasKey ("bestScore5") && ObscuredPrefs.GetInt ("bestScore5") <= MyConstants.gold5) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore6") && ObscuredPrefs.GetInt ("bestScore6") <= -11) {
+		if (ObscuredPrefs.HasKey ("bestScore6") && ObscuredPrefs.GetInt ("bestScore6") <= MyConstants.gold6) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore7") && ObscuredPrefs.GetInt ("bestScore7") <= -11) {
+		if (ObscuredPrefs.HasKey ("bestScore7") && ObscuredPrefs.GetInt ("bestScore7") <= MyConstants.gold7) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore8") && ObscuredPrefs.GetInt ("bestScore8") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestScore8") && ObscuredPrefs.GetInt ("bestScore8") <= MyConstants.gold8) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore9") && ObscuredPrefs.GetInt ("bestScore9") <= -14) {
+		if (ObscuredPrefs.HasKey ("bestScore9") && ObscuredPrefs.GetInt ("bestScore9") <= MyConstants.gold9) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore10") && ObscuredPrefs.GetInt ("bestScore10") <= -13) {
+		if (ObscuredPrefs.HasKey ("bestScore10") && ObscuredPrefs.GetInt ("bestScore10") <= MyConstants.gold10) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore11") && ObscuredPrefs.GetInt ("bestScore11") <= -13) {
+		if (ObscuredPrefs.HasKey ("bestScore11") && ObscuredPrefs.GetInt ("bestScore11") <= MyConstants.gold11) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore12") && ObscuredPrefs.GetInt ("bestScore12") <= -15) {
+		if (ObscuredPrefs.HasKey ("bestScore12") && ObscuredPrefs.GetInt ("bestScore12") <= MyConstants.gold12) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore13") && ObscuredPrefs.GetInt ("bestScore13") <= -14) {
+		if (ObscuredPrefs.HasKey ("bestScore13") && ObscuredPrefs.GetInt ("bestScore13") <= MyConstants.gold13) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore14") && ObscuredPrefs.GetInt ("bestScore14") <= -14) {
+		if (ObscuredPrefs.HasKey ("bestScore14") && ObscuredPrefs.GetInt ("bestScore14") <= MyConstants.gold14) {
 			starsWonClassic += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestScore15") && ObscuredPrefs.GetInt ("bestScore15") <= -13) {
+		if (ObscuredPrefs.HasKey ("bestScore15") && ObscuredPrefs.GetInt ("bestScore15") <= MyConstants.gold15) {
 			starsWonClassic += 1;
 		}
 		return starsWonClassic;
@@ -469,49 +469,49 @@ public class CourseSelectController : MonoBehaviour
 	/// </summary>
 	int CountStarsBoost ()
 	{
-		if (ObscuredPrefs.HasKey ("bestBoostScore1") && ObscuredPrefs.GetInt ("bestBoostScore1") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore1") && ObscuredPrefs.GetInt ("bestBoostScore1") <= MyConstants.gold1B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore2") && ObscuredPrefs.GetInt ("bestBoostScore2") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore2") && ObscuredPrefs.GetInt ("bestBoostScore2") <= MyConstants.gold2B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore3") && ObscuredPrefs.GetInt ("bestBoostScore3") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore3") && ObscuredPrefs.GetInt ("bestBoostScore3") <= MyConstants.gold3B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore4") && ObscuredPrefs.GetInt ("bestBoostScore4") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore4") && ObscuredPrefs.GetInt ("bestBoostScore4") <= MyConstants.gold4B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore5") && ObscuredPrefs.GetInt ("bestBoostScore5") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore5") && ObscuredPrefs.GetInt ("bestBoostScore5") <= MyConstants.gold5B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore6") && ObscuredPrefs.GetInt ("bestBoostScore6") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore6") && ObscuredPrefs.GetInt ("bestBoostScore6") <= MyConstants.gold6B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore7") && ObscuredPrefs.GetInt ("bestBoostScore7") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore7") && ObscuredPrefs.GetInt ("bestBoostScore7") <= MyConstants.gold7B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore8") && ObscuredPrefs.GetInt ("bestBoostScore8") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore8") && ObscuredPrefs.GetInt ("bestBoostScore8") <= MyConstants.gold8B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore9") && ObscuredPrefs.GetInt ("bestBoostScore9") <= -9) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore9") && ObscuredPrefs.GetInt ("bestBoostScore9") <= MyConstants.gold9B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore10") && ObscuredPrefs.GetInt ("bestBoostScore10") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore10") && ObscuredPrefs.GetInt ("bestBoostScore10") <= MyConstants.gold10B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore11") && ObscuredPrefs.GetInt ("bestBoostScore11") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore11") && ObscuredPrefs.GetInt ("bestBoostScore11") <= MyConstants.gold11B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore12") && ObscuredPrefs.GetInt ("bestBoostScore12") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore12") && ObscuredPrefs.GetInt ("bestBoostScore12") <= MyConstants.gold12B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore13") && ObscuredPrefs.GetInt ("bestBoostScore13") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore13") && ObscuredPrefs.GetInt ("bestBoostScore13") <= MyConstants.gold13B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore14") && ObscuredPrefs.GetInt ("bestBoostScore14") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore14") && ObscuredPrefs.GetInt ("bestBoostScore14") <= MyConstants.gold14B) {
 			starsWonBoost += 1;
 		}
-		if (ObscuredPrefs.HasKey ("bestBoostScore15") && ObscuredPrefs.GetInt ("bestBoostScore15") <= -12) {
+		if (ObscuredPrefs.HasKey ("bestBoostScore15") && ObscuredPrefs.GetInt ("bestBoostScore15") <= MyConstants.gold15B) {
 			starsWonBoost += 1;
 		}
 		return starsWonBoost;

@@ -80,16 +80,16 @@ public class FreePlayManager : MonoBehaviour {
 				level = 1;
 			}
 		}
-		// Only 15 banks are available, so a higher saved unlock is capped.
-		if (level > 15) {
-			level = 15;
+		// Only 15 courses are available, so a higher saved unlock is capped.
+		if (level > MyConstants.numberOfCourses) {
+			level = MyConstants.numberOfCourses;
 		}
 		scenes = new List<string>();
-		// Each unlocked bank adds 9 stages. For example, level 3 gives "1-1" through "3-9", which
+		// Each unlocked course adds 9 holes. For example, level 3 gives "1-1" through "3-9", which
 		// is 27 scenes.
-		for (int bank = 1; bank <= level; bank++){
-			for (int stage = 1; stage <= 9; stage++){
-				string scene = "" + bank + "-" + stage;
+		for (int course = 1; course <= level; course++){
+			for (int hole = 1; hole <= 9; hole++){
+				string scene = "" + course + "-" + hole;
 				scenes.Add(scene);
 			}
 		}

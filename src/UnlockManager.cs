@@ -34,7 +34,7 @@ public class UnlockManager : MonoBehaviour {
 
 		if (post) {
 			GPGManager gpgMan = FindObjectOfType<GPGManager> ();
-			for (int i = 2; i <= 15; i++) {
+			for (int i = 2; i <= MyConstants.numberOfCourses; i++) {
 				if ((gameMode == 1 || gameMode == 0) && i <= classic)
 					gpgMan.PostCourseUnlockedAchievement (1, i);
 				if ((gameMode == 5 || gameMode == 0) && i <= boost)
@@ -50,7 +50,7 @@ public class UnlockManager : MonoBehaviour {
 	/// </summary>
 	int CountUnlocked (string bestKey) {
 		int open = 1;
-		while (open <= 15 && ObscuredPrefs.HasKey (bestKey + open) && ObscuredPrefs.GetInt (bestKey + open) <= 0) {
+		while (open <= MyConstants.numberOfCourses && ObscuredPrefs.HasKey (bestKey + open) && ObscuredPrefs.GetInt (bestKey + open) <= 0) {
 			open++;
 		}
 		return open;
