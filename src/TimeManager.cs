@@ -107,17 +107,17 @@ public class TimeManager : MonoBehaviour {                  //Time manager scrip
         else
         {
             int minutes = (t / 6000);
-            int seconds = t - (6000 * minutes);
-            float hundredths = (float)seconds / 100;
+            int hunds = t - (6000 * minutes);
+            float seconds = (float)hunds / 100;
 
             // Pads seconds below 10 to two digits.
-            if (hundredths < 10)
+            if (seconds < 10)
             {
-                return minutes + ":0" + hundredths.ToString("F2");
+                return minutes + ":0" + seconds.ToString("F2");
             }
             else
             {
-                return minutes + ":" + hundredths.ToString("F2");
+                return minutes + ":" + seconds.ToString("F2");
             }
             
 
