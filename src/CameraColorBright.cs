@@ -62,8 +62,8 @@ public class CameraColorBright : MonoBehaviour {
         style.fontSize = h * 2 / 90;
         style.normal.textColor = Color.white;
         // Frames per second: timeScale over the smoothed frame time, e.g. 1 / 0.02 gives 50.
-        float msec = Time.timeScale / deltaTime;
-        string text = Mathf.Round(msec) + " FPS ";
+        float fps = Time.timeScale / deltaTime;
+        string text = Mathf.Round(fps) + " FPS ";
         GUI.Label(rect, text, style);
     }
 }

@@ -46,7 +46,7 @@ public class GameTimeManager : MonoBehaviour
     public int currentSpeed;
     public int practiceSpeedPref;
 
-    private GameObject btn;
+    private GameObject pracIcon;
     private Color faded = new Color(1, 1, 1, (float)150/255);
     private Color full = new Color(1, 1, 1, 1);
     private PauseController pauCon;
@@ -97,18 +97,18 @@ public class GameTimeManager : MonoBehaviour
             }
             // Full alpha on the icon marks slow practice; 150/255 alpha, about 59%, marks full
             // speed.
-            btn = GameObject.Find("Canvas/PracticeSpeedButton/pracIcon");
+            pracIcon = GameObject.Find("Canvas/PracticeSpeedButton/pracIcon");
 
             // Change alpha back to normal
-            btn.GetComponent<Image>().color = full;
+            pracIcon.GetComponent<Image>().color = full;
         }
         else if (currentSpeed == 2)
         {
             practiceSpeed = highSpeed;
-            btn = GameObject.Find("Canvas/PracticeSpeedButton/pracIcon");
+            pracIcon = GameObject.Find("Canvas/PracticeSpeedButton/pracIcon");
 
             // Change alpha to fade out
-            btn.GetComponent<Image>().color = faded;
+            pracIcon.GetComponent<Image>().color = faded;
         }
 
         Time.timeScale = practiceSpeed;

@@ -169,10 +169,10 @@ public class GradientManager : MonoBehaviour
     {
         Scene scene = SceneManager.GetActiveScene();
         string levelName = scene.name;
-        string[] levelNumber = levelName.Split(new char[] { '-' });
+        string[] nameParts = levelName.Split(new char[] { '-' });
 
         int courseNum;
-        int.TryParse(levelNumber[0], out courseNum);
+        int.TryParse(nameParts[0], out courseNum);
         return courseNum;
     }
 

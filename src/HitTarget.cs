@@ -621,8 +621,8 @@ public class HitTarget : MonoBehaviour {
 
             if (ObscuredPrefs.HasKey(playsPref))
             {
-                int playObj = ObscuredPrefs.GetInt(playsPref);
-                ObscuredPrefs.SetInt(playsPref, playObj + 1);
+                int plays = ObscuredPrefs.GetInt(playsPref);
+                ObscuredPrefs.SetInt(playsPref, plays + 1);
             }
             else
             {
@@ -648,7 +648,6 @@ public class HitTarget : MonoBehaviour {
     /// </summary>
     private Color RandomColor()
     {
-        Color col = Random.ColorHSV(0f, 1f, 0.5f, 1f, 0.9f, 1f);
-        return col;
+        return Random.ColorHSV(0f, 1f, 0.5f, 1f, 0.9f, 1f);
     }
 }

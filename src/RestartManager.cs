@@ -109,7 +109,7 @@ public class RestartManager : MonoBehaviour {
                         // instatiate the ProConsole object
                         pro = (GameObject)Instantiate(Resources.Load("ProConsole"));
                         pro.transform.SetParent((FindObjectOfType(
-                             typeof(Canvas)) as Canvas).GetComponent<Transform>() as Transform,false);
+                             typeof(Canvas)) as Canvas).GetComponent<Transform>(),false);
                         pro.gameObject.name = "ProConsole"; 
                     }
                 }else{

@@ -16,8 +16,8 @@ public class SceneReloader : MonoBehaviour {
 	}
 
     // Reload scene
-    IEnumerator ReloadScene(float f){
-        yield return new WaitForSeconds(f);
+    IEnumerator ReloadScene(float delay){
+        yield return new WaitForSeconds(delay);
         Scene scene = SceneManager.GetActiveScene();
         Debug.Log("Reloading " + scene.name);
         SceneManager.LoadScene(scene.name);

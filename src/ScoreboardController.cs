@@ -755,7 +755,7 @@ public class ScoreboardController : MonoBehaviour {
 		Scene thisScene = SceneManager.GetActiveScene();
 		string sceneName = thisScene.name;
 		string[] str = sceneName.Split ('-');
-		//stores the score in ObsucedPrefs by level so that we can tell which level it is when we look it up later
+		//stores the score in ObscuredPrefs by level so that we can tell which level it is when we look it up later
 		if (msm.gameMode == 1) {
 			bestPref = "bestScore" + str [0];
 		} else if (msm.gameMode == 5) {
@@ -775,10 +775,9 @@ public class ScoreboardController : MonoBehaviour {
 			Scene thisScene = SceneManager.GetActiveScene ();
 			string sceneName = thisScene.name;
 			string[] str = sceneName.Split ('-');
-			int digitized;
+			int courseNum;
 			// If the course key is not numeric, TryParse leaves courseNum at 0.
-			int.TryParse(str[0], out digitized);
-			int courseNum = digitized;
+			int.TryParse(str[0], out courseNum);
 			gpgMan.PostMasterAchievement(msm.gameMode, courseNum);
 			alreadyAwarded = true;
 			// The pulse starts after 1.3 s; the wait below lets it begin before the fireworks.

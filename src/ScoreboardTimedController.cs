@@ -234,50 +234,50 @@ public class ScoreboardTimedController : MonoBehaviour {
 		// A stored hole time under 0.1 counts as unplayed and gets a default: 0 in practice mode
 		// and 2 seconds otherwise. The default is also written back to prefs, so a stored 0.05
 		// becomes 2 on disk too.
-		float secondTime;
+		float unplayedHoleTime;
 
 		// A missing PracticeModeOn key is treated the same as practice mode being off.
 		if (ObscuredPrefs.HasKey ("PracticeModeOn")) {
 			if (ObscuredPrefs.GetBool ("PracticeModeOn")) {
-				secondTime = 0;
+				unplayedHoleTime = 0;
 			} else {
-				secondTime = 2f;
+				unplayedHoleTime = 2f;
 			}
 		} else {
-			secondTime = 2f;
+			unplayedHoleTime = 2f;
 		}
 
 		if (time1 < 0.1f) {
-			time1 = secondTime;
-			ObscuredPrefs.SetFloat ("time1Pref", secondTime);
+			time1 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time1Pref", unplayedHoleTime);
 		}
 		if (time2 < 0.1f) {
-			time2 = secondTime;
-			ObscuredPrefs.SetFloat ("time2Pref", secondTime);
+			time2 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time2Pref", unplayedHoleTime);
 		}
 		if (time3 < 0.1f) {
-			time3 = secondTime;
-			ObscuredPrefs.SetFloat ("time3Pref", secondTime);
+			time3 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time3Pref", unplayedHoleTime);
 		}
 		if (time4 < 0.1f) {
-			time4 = secondTime;
-			ObscuredPrefs.SetFloat ("time4Pref", secondTime);
+			time4 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time4Pref", unplayedHoleTime);
 		}
 		if (time5 < 0.1f) {
-			time5 = secondTime;
-			ObscuredPrefs.SetFloat ("time5Pref", secondTime);
+			time5 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time5Pref", unplayedHoleTime);
 		}
 		if (time6 < 0.1f) {
-			time6 = secondTime;
-			ObscuredPrefs.SetFloat ("time6Pref", secondTime);
+			time6 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time6Pref", unplayedHoleTime);
 		}
 		if (time7 < 0.1f) {
-			time7 = secondTime;
-			ObscuredPrefs.SetFloat ("time7Pref", secondTime);
+			time7 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time7Pref", unplayedHoleTime);
 		}
 		if (time8 < 0.1f) {
-			time8 = secondTime;
-			ObscuredPrefs.SetFloat ("time8Pref", secondTime);
+			time8 = unplayedHoleTime;
+			ObscuredPrefs.SetFloat ("time8Pref", unplayedHoleTime);
 		}
 
 

@@ -19,13 +19,13 @@ public class TipManager : MonoBehaviour {
 		msm = FindObjectOfType<MySceneManager> ();
 		lm = FindObjectOfType<LevelManager> ();
 		sm = FindObjectOfType<ScoreManager> ();
-		string scene = SceneManager.GetActiveScene ().name;
+		string sceneName = SceneManager.GetActiveScene ().name;
 		tip = GameObject.FindGameObjectWithTag ("Tip").GetComponent<Text>();
 		if (msm.gameMode == 1 && lm.practiceMode == false) {
 			// Tips show only while no score is saved for this mode or the saved score is above
 			// zero.
 			if (ObscuredPrefs.GetInt("bestScore1") > 0 || ObscuredPrefs.HasKey("bestScore1") == false) {
-				if (scene == "1-1") {
+				if (sceneName == "1-1") {
 					if(ObscuredPrefs.HasKey("InvertedControlsOn")){
 						if(ObscuredPrefs.GetBool("InvertedControlsOn") == true){
 							// Inverted controls flip the default direction. On 1-1 the default is
@@ -39,7 +39,7 @@ public class TipManager : MonoBehaviour {
 						ShowTutorial("classic", 1f);
 					}
 					tip.text = "Touch and drag anywhere.\nRelease to shoot.";
-				} else if (scene == "1-2") {
+				} else if (sceneName == "1-2") {
 					if(ObscuredPrefs.HasKey("InvertedControlsOn")){
 						if(ObscuredPrefs.GetBool("InvertedControlsOn") == true){
 							ShowTutorial("classic", 1f);
@@ -50,43 +50,43 @@ public class TipManager : MonoBehaviour {
 						ShowTutorial("classic", -1f);
 					}
 					tip.text = "Try to get a low score,\njust like in golf.";
-				} else if (scene == "1-3") {
+				} else if (sceneName == "1-3") {
 					tip.text = "You can shoot any time,\neven while the ball is moving.";
-				} else if(scene == "1-4"){
+				} else if(sceneName == "1-4"){
 					tip.text = "It's ok to exit the top of the screen\nbut not the bottom or sides.";
-				} else if(scene == "1-5"){
+				} else if(sceneName == "1-5"){
 					tip.text = "You can use three restarts per course.\nBuy the game or watch ads for restarts.";
-				} else if(scene == "1-6"){
+				} else if(sceneName == "1-6"){
 					tip.text = "Bouncing off walls can save shots.\nPlus, it's a lot of fun!";
-				} else if(scene == "1-7"){
+				} else if(sceneName == "1-7"){
 					tip.text = "Release when the target line\nis gray to cancel your shot.";
-				} else if(scene == "1-8"){
+				} else if(sceneName == "1-8"){
 					tip.text = "Precision beats power.\nUse a restart if you get stuck.";
-				} else if(scene == "1-9"){
+				} else if(sceneName == "1-9"){
 					tip.text = "OK you take it from here.\nRemember, practice makes perfect!";
 				} 
 			}
 		} else if (msm.gameMode == 5 && lm.practiceMode == false) {
 			if (ObscuredPrefs.GetInt("bestBoostScore1") > 0 || ObscuredPrefs.HasKey("bestBoostScore1") == false) {
-				if (scene == "1-1") {
+				if (sceneName == "1-1") {
 					ShowTutorial("boost", 1f);
 					tip.text = "Tap and hold the left side of the screen\nto boost to the right.";
-				} else if (scene == "1-2") {
+				} else if (sceneName == "1-2") {
 					ShowTutorial("boost", -1f);
 					tip.text = "Tap and hold the right side of the screen\nto boost to the left.";
-				} else if (scene == "1-3") {
+				} else if (sceneName == "1-3") {
 					tip.text = "Try to get a low score,\njust like in golf.";
-				} else if(scene == "1-4"){
+				} else if(sceneName == "1-4"){
 					tip.text = "Hold left and right together\nto boost straight up.";
-				} else if(scene == "1-5"){
+				} else if(sceneName == "1-5"){
 					tip.text = "You can use three restarts per course.\nBuy the game or watch ads for restarts.";
-				} else if(scene == "1-6"){
+				} else if(sceneName == "1-6"){
 					tip.text = "You can swap from left to right\nwithout increasing your shot count.";
-				} else if(scene == "1-7"){
+				} else if(sceneName == "1-7"){
 					tip.text = "It's ok to exit the top of the screen\nbut not the bottom or sides.";
-				} else if(scene == "1-8"){
+				} else if(sceneName == "1-8"){
 					tip.text = "Get par or better to unlock the next course.\nuse your restarts if you get a bad score.";
-				} else if(scene == "1-9"){
+				} else if(sceneName == "1-9"){
 					tip.text = "OK you take it from here.\nRemember, practice makes perfect!";
 				} 
 			}
