@@ -246,12 +246,12 @@ public class ThemeManager : MonoBehaviour      //Script for setting sprites for 
 
             
         // Reads only elements 0 and 1, so the returned array must hold at least two entries.
-        int[] temp_ints = um.GetUnlockedLevels(0, false);   //Gets unlocked levels
+        int[] unlocked_levels = um.GetUnlockedLevels(0, false);   //Gets unlocked levels
 
-        int degree_unlocked_1 = temp_ints[0];       //Gets unlocked degree 1 maps
-        int degree_unlocked_2 = temp_ints[1];       //Gets unlocked degree 2 maps
+        int classic_unlocked = unlocked_levels[0];       //Gets unlocked classic courses
+        int boost_unlocked = unlocked_levels[1];       //Gets unlocked boost courses
 
-        int max_maps = Mathf.Max(degree_unlocked_1, degree_unlocked_2);        //Finds the max between the two unlock levels
+        int max_maps = Mathf.Max(classic_unlocked, boost_unlocked);        //Finds the max between the two unlock levels
 
 
         if (max_maps > 15)
